@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class camfollow4 : MonoBehaviour {
+	public camfollow4 () {
+		distance = 3.0f;
+		height = 3.0f;
+		damping = 5.0f;
+		smoothRotation = true;
+		rotationDamping = 10.0f;
+	}
+
+	public virtual void Start () {
+	}
+
+	public virtual void Update () {
+		Vector3 vector;
+		// Goal point sits height above and distance behind the target in its local space, so it
+		// turns with the target.
+		vector = target.TransformPoint(0f, height, -(distance));
+		// Frame-rate scaled lerp; once deltaTime times damping reaches 1 the camera jumps straight
+		// to the goal.
+		transform.position = Vector3.Lerp(transform.position, vector, Time.deltaTime * damping);
+		if (smoothRotation) {
+			Quaternion quatanion;
+			quatanion = Quaternion.LookRotation(target.position - transform.position, target.up);
+			transform.rotation = Quaternion.Slerp(transform.rotation, quatanion, Time.deltaTime * rotationDamping);
+		} else {
+			transform.LookAt(target, target.up);
+		}
+	}
+} // class camfollow4
