@@ -2,6 +2,13 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class camfollow4 : MonoBehaviour {
+	public Transform target;
+	public float distance;
+	public float height;
+	public float damping;
+	public bool smoothRotation;
+	public float rotationDamping;
+
 	public camfollow4 () {
 		distance = 3.0f;
 		height = 3.0f;
