@@ -35,7 +35,7 @@ public class GameTests {
 	public void RunnerRunsTurnsAndScores () {
 		Run ("final pro", "", "UpArrow", "DownArrow");
 		Near (-0.15f, 0, 0, At ("player").position);
-		Assert.Equal (Time.frameCount.ToString (), Text ("score"));
+		Assert.Equal ("3", Text ("score"));
 		Host.Frame ("LeftArrow");
 		Host.Frame ("LeftArrow");
 		Assert.Equal (Yaw (-90), At ("player").rotation.y, 3);
@@ -111,8 +111,10 @@ public class GameTests {
 
 	[Fact]
 	public void PlayAgainLoadsAFreshRun () {
-		Run ("end scene", "click playagain");
+		Run ("final pro", "", "", "hit wall", "tap", "click playagain");
 		Assert.Equal ("final pro", Host.level);
+		Host.Frame ("");
+		Assert.Equal ("1", Text ("score"));
 	}
 
 	[Fact]

@@ -52,9 +52,8 @@ public class playermove : MonoBehaviour {
 	}
 
 	void Update () {
-		// The score is the total frame count since startup, so it does not restart at zero after a
-		// scene reload.
-		scoreno = Time.frameCount;
+		// The score counts this run's frames, so it starts over after a scene reload.
+		scoreno += 1;
 		scoreval.text = scoreno.ToString ();
 		// The player runs along its local negative x axis, 0.05 units per frame.
 		transform.Translate (-0.05f, 0f, 0f);
