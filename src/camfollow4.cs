@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class camfollow4 : MonoBehaviour {
+public class camfollow4 : MonoBehaviour {
 	public Transform target;
 	public float distance;
 	public float height;
@@ -21,17 +21,15 @@ public partial class camfollow4 : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		Vector3 vector;
 		// Goal point sits height above and distance behind the target in its local space, so it
 		// turns with the target.
-		vector = target.TransformPoint(0f, height, -(distance));
+		Vector3 goal = target.TransformPoint(0f, height, -distance);
 		// Frame-rate scaled lerp; once deltaTime times damping reaches 1 the camera jumps straight
 		// to the goal.
-		transform.position = Vector3.Lerp(transform.position, vector, Time.deltaTime * damping);
+		transform.position = Vector3.Lerp(transform.position, goal, Time.deltaTime * damping);
 		if (smoothRotation) {
-			Quaternion quatanion;
-			quatanion = Quaternion.LookRotation(target.position - transform.position, target.up);
-			transform.rotation = Quaternion.Slerp(transform.rotation, quatanion, Time.deltaTime * rotationDamping);
+			Quaternion lookRotation = Quaternion.LookRotation(target.position - transform.position, target.up);
+			transform.rotation = Quaternion.Slerp(transform.rotation, lookRotation, Time.deltaTime * rotationDamping);
 		} else {
 			transform.LookAt(target, target.up);
 		}

@@ -2,9 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class firsttosecond : MonoBehaviour {
-	public firsttosecond () {
-	}
-
 	public virtual void Start () {
 	}
 
