@@ -10,7 +10,7 @@ public class disablecontrol : MonoBehaviour {
 				go.GetComponent<afterdeath>().enabled = false;
 		}
 
-		void OnCollisionEnter (Collision collider) {
+		void OnCollisionEnter (Collision collision) {
 				Debug.Log ("hit");
 				// Stops movement and scoring first, so the score shown stays at the crash value.
 				go.GetComponent<playermove>().enabled = false;

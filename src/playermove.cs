@@ -60,7 +60,7 @@ public class playermove : MonoBehaviour {
 		
 		
 			if(Input.GetKey(KeyCode.UpArrow)) {
-			// Holding Up doubles the step to 0.15 units per frame forward.
+			// Holding Up adds 0.1, for 0.15 units per frame forward.
 			transform.Translate(-0.1f, 0f, 0f);
 		}
 		if(Input.GetKeyDown(KeyCode.LeftArrow))
